@@ -35,7 +35,7 @@ public class GuidView : MonoBehaviour
         {
             transform.gameObject.SetActive(false);
             Singleton<GameManager>.Instance.m_UserInfo.GuidStap = 1;
-            Singleton<GameManager>.Instance.OnPause();
+            Singleton<GameManager>.Instance.OnResume();
         }
         else
         {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Assets.JsonClass;
 using UnityEngine.UI;
 using DG.Tweening;
 using Engine;
@@ -133,18 +132,17 @@ public class MainMenuView : MonoBehaviour, IPointerDownHandler
     //背景切换
     public void ClickBgCg() {
         AudioManager.PlayEffectAudio("button_click", false, false);
-        // Toggles the background and stores the choice in UiBgInd. This sets the Image on this
-        // object, not m_GgImage.
+        // Toggles the background and stores the choice in UiBgInd.
         if (m_bgViewInd == 0)
         {
             m_bgViewInd = 1;
-            GetComponent<Image>().sprite = Resources.Load<Sprite>("Texture/Ui/HD/background");
+            m_GgImage.sprite = Resources.Load<Sprite>("Texture/Ui/HD/background");
             Util.Singleton<GameManager>.Instance.m_UserInfo.UiBgInd = 1;
         }
         else
         {
             m_bgViewInd = 0;
-            GetComponent<Image>().sprite = Resources.Load<Sprite>("Texture/Ui/HD/background_1");
+            m_GgImage.sprite = Resources.Load<Sprite>("Texture/Ui/HD/background_1");
             Util.Singleton<GameManager>.Instance.m_UserInfo.UiBgInd = 0;
         }
 

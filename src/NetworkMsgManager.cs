@@ -220,6 +220,7 @@ public class NetworkMsgManager : MonoBehaviour
     public void recMsg(int tmpId, System.Object proto)
     {
         Debug.LogError("recMsg:" + tmpId);
+        m_listRecMsg.Add(new ResponseMsgBase(tmpId, proto as string));
     }
 
     public void sendMsg(RequestMsgBase requestBase)

@@ -51,7 +51,7 @@ public class CraftDataDefine
     public double Zoom;
     public override string ToString()
     {
-        return string.Format("ID: {0},Item_ID: {1} Item: {2}, Materials: {3},PlayerLevel: {4},Limit: {5},Placable: {6},Eatable: {7},HasTabletop: {8},CanPlace: {9},WallDecor: {10},IsRug: {11},Description: {12},Effect: {13},HorizontalSize: {14},TableSize: {15},Offsets: {16},Offsets: {17}", ID, Item_ID, Item, Materials, PlayerLevel, Limit, Placable, Eatable, HasTabletop, CanPlace, WallDecor, IsRug, Description, Effect, HorizontalSize, TableSize, Offsets, Zoom);
+        return string.Format("ID: {0},Item_ID: {1} Item: {2}, Materials: {3},PlayerLevel: {4},Limit: {5},Placable: {6},Eatable: {7},HasTabletop: {8},CanPlace: {9},WallDecor: {10},IsRug: {11},Description: {12},Effect: {13},HorizontalSize: {14},TableSize: {15},Offsets: {16},Zoom: {17}", ID, Item_ID, Item, Materials, PlayerLevel, Limit, Placable, Eatable, HasTabletop, CanPlace, WallDecor, IsRug, Description, Effect, HorizontalSize, TableSize, Offsets, Zoom);
     }
 }
 
@@ -71,7 +71,7 @@ public class MaterialsDataDefine
 
     public override string ToString()
     {
-        return string.Format("ID: {0},ID: {1}, Materials: {2},Type: {3},Location: {4}, Obtain_Weight: {5}, Require_Level: {6},Price: {7},Value: {8},Description: {9},Time: {10}", ID, Item_ID, Materials, Type, Location, Obtain_Weight, Require_Level, Price, Value, Description, time);
+        return string.Format("ID: {0},Item_ID: {1}, Materials: {2},Type: {3},Location: {4}, Obtain_Weight: {5}, Require_Level: {6},Price: {7},Value: {8},Description: {9},Time: {10}", ID, Item_ID, Materials, Type, Location, Obtain_Weight, Require_Level, Price, Value, Description, time);
     }
 }
 
@@ -84,7 +84,7 @@ public class StatsDataDefine
 
     public override string ToString()
     {
-        return string.Format("ID: {0},ID: {1}, Stats: {2}, StatsDescr: {3}", ID, Item_ID, Stats, StatsDescr);
+        return string.Format("ID: {0},Item_ID: {1}, Stats: {2}, StatsDescr: {3}", ID, Item_ID, Stats, StatsDescr);
     }
 }
 
@@ -96,7 +96,7 @@ public class QuestDataDefine
     public int QuestTimes;
     public override string ToString()
     {
-        return string.Format("ID: {0},ID: {1}, QuestLength: {2}, QuestTimes: {3}", ID, Item_ID, QuestLength, QuestTimes);
+        return string.Format("ID: {0},Item_ID: {1}, QuestLength: {2}, QuestTimes: {3}", ID, Item_ID, QuestLength, QuestTimes);
     }
 }
 
@@ -193,7 +193,7 @@ public class QuestAreaDefine
     public string AreaDescription;
     public override string ToString()
     {
-        return string.Format("ID: {0},Item_ID: {1},AreaName: {2},AreaName: {3}", ID, Item_ID, AreaName, AreaDescription);
+        return string.Format("ID: {0},Item_ID: {1},AreaName: {2},AreaDescription: {3}", ID, Item_ID, AreaName, AreaDescription);
     }
 }
 

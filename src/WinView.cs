@@ -1,6 +1,5 @@
 using DG.Tweening;
 using UnityEngine;
-using Assets.JsonClass;
 using UnityEngine.UI;
 using DG.Tweening;
 

@@ -1,0 +1,19 @@
+/// <summary>
+/// A plain controller with one static instance, made on first use.
+/// </summary>
+public class ControlsBase<T> where T : class, new()
+{
+    private static T m_instance;
+
+    public static T Instance
+    {
+        get
+        {
+            if (m_instance == null)
+            {
+                m_instance = new T();
+            }
+            return m_instance;
+        }
+    }
+}

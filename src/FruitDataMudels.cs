@@ -1,0 +1,6 @@
+/// <summary>
+/// The data of one fruit. Nothing fills it yet.
+/// </summary>
+public class FruitDataMudels
+{
+}
