@@ -6,7 +6,7 @@ using Object = UnityEngine.Object;
 
 /// <summary>
 /// Does Unity's part: starts the game server stand-in, loads the first scene, then reads one command
-/// a line from standard input and runs a frame after each, until the input ends or the game quits.
+/// a line from standard input and runs frames after each, until the input ends or the game quits.
 /// </summary>
 public static class Program
 {
@@ -48,7 +48,7 @@ public static class Program
                     break;
                 case "key":
                     PlayerLoop.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg));
-                    continue;
+                    break;
                 case "wait":
                     for (float t = 0; t < float.Parse(arg); t += PlayerLoop.FrameTime)
                     {
@@ -67,6 +67,8 @@ public static class Program
                     Console.WriteLine("commands: call Type.Method, key KeyName, touch Type, wait SECONDS, show");
                     break;
             }
+            // Two frames: a scene that the command loads is built, then started.
+            PlayerLoop.Step();
             PlayerLoop.Step();
         }
     }
