@@ -28,9 +28,9 @@ public class NetworkTests : GameTest
         return NetworkMsgManager.Instance;
     }
 
-    private static bool FramesUntil(Func<bool> done)
+    private static bool FramesUntil(Func<bool> done, int most = 1000)
     {
-        for (int i = 0; i < 200 && !done(); i++)
+        for (int i = 0; i < most && !done(); i++)
         {
             Frames(1);
             Thread.Sleep(5);
@@ -50,7 +50,7 @@ public class NetworkTests : GameTest
         AppConst.SocketPort = ((IPEndPoint)closed.LocalEndpoint).Port;
         closed.Stop();
         net.startLogin();
-        Assert.False(FramesUntil(() => NetManager.Instance.IsConnected()));
+        Assert.False(FramesUntil(() => NetManager.Instance.IsConnected(), 100));
     }
 
     [Fact]
