@@ -21,6 +21,7 @@ namespace UnityEngine
             Console.WriteLine("[audio] " + clip.name);
         }
 
+        // Nothing goes on sounding after a play here, so there is nothing to stop.
         public void Stop()
         {
         }

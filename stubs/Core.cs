@@ -38,8 +38,7 @@ namespace UnityEngine
 
         public static void Destroy(Object obj)
         {
-            GameObject go = obj is Component ? ((Component)obj).gameObject : obj as GameObject;
-            PlayerLoop.s_destroy.Add(go);
+            PlayerLoop.s_destroy.Add((GameObject)obj);
         }
 
         public static T Instantiate<T>(T original) where T : Object
@@ -55,7 +54,7 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target)
         {
-            (target is Component ? ((Component)target).gameObject : (GameObject)target).m_keep = true;
+            ((GameObject)target).m_keep = true;
         }
     }
 

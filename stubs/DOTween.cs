@@ -60,13 +60,6 @@ namespace DG.Tweening
         }
     }
 
-    public class Tweener : Tween
-    {
-        internal Tweener(Object target, float duration, Action onStart, Action<float> apply) : base(target, duration, onStart, apply)
-        {
-        }
-    }
-
     public class Sequence : Tween
     {
         private readonly List<KeyValuePair<float, Tween>> m_items = new List<KeyValuePair<float, Tween>>();
@@ -135,10 +128,10 @@ namespace DG.Tweening
             s_tweens.Add(t);
         }
 
-        internal static Tweener To(Object target, Func<Vector3> getter, Action<Vector3> setter, Vector3 endValue, float duration)
+        internal static Tween To(Object target, Func<Vector3> getter, Action<Vector3> setter, Vector3 endValue, float duration)
         {
             Vector3 start = Vector3.zero;
-            return new Tweener(target, duration, () => start = getter(), p => setter(start + (endValue - start) * p));
+            return new Tween(target, duration, () => start = getter(), p => setter(start + (endValue - start) * p));
         }
     }
 
@@ -158,32 +151,32 @@ namespace DG.Tweening
 
     public static class ShortcutExtensions
     {
-        public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration)
+        public static Tween DOLocalMoveX(this Transform target, float endValue, float duration)
         {
             return DOTween.To(target, () => target.localPosition, v => target.localPosition = new Vector3(v.x, target.localPosition.y, target.localPosition.z), new Vector3(endValue, 0), duration);
         }
 
-        public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration)
+        public static Tween DOLocalMoveY(this Transform target, float endValue, float duration)
         {
             return DOTween.To(target, () => target.localPosition, v => target.localPosition = new Vector3(target.localPosition.x, v.y, target.localPosition.z), new Vector3(0, endValue), duration);
         }
 
-        public static Tweener DOScale(this Transform target, Vector3 endValue, float duration)
+        public static Tween DOScale(this Transform target, Vector3 endValue, float duration)
         {
             return DOTween.To(target, () => target.localScale, v => target.localScale = v, endValue, duration);
         }
 
-        public static Tweener DORotate(this Transform target, Vector3 endValue, float duration)
+        public static Tween DORotate(this Transform target, Vector3 endValue, float duration)
         {
             return DOTween.To(target, () => target.localEulerAngles, v => target.localEulerAngles = v, endValue, duration);
         }
 
-        public static Tweener DOFade(this Graphic target, float endValue, float duration)
+        public static Tween DOFade(this Graphic target, float endValue, float duration)
         {
             return DOTween.To(target, () => new Vector3(target.color.a, 0), v => target.color = new Color(target.color.r, target.color.g, target.color.b, v.x), new Vector3(endValue, 0), duration);
         }
 
-        public static Tweener DOFillAmount(this Image target, float endValue, float duration)
+        public static Tween DOFillAmount(this Image target, float endValue, float duration)
         {
             return DOTween.To(target, () => new Vector3(target.fillAmount, 0), v => target.fillAmount = v.x, new Vector3(endValue, 0), duration);
         }
