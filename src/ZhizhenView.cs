@@ -1,6 +1,5 @@
 using DG.Tweening;
 using UnityEngine;
-using DG.Tweening;
 using Engine;
 
 public class ZhizhenView : MonoBehaviour {
