@@ -13,7 +13,6 @@ using Util;
 public class NetworkMsgManager : MonoBehaviour
 {
 
-    [HideInInspector]
     public delegate void ParseCommand(ResponseMsgBase msgBase);
 	private Dictionary<int, ParseCommand> m_parser = new Dictionary<int, ParseCommand>();
 	private List<RequestMsgBase> m_listSedMsg = new List<RequestMsgBase>();

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's value types and services: Vector3, Color, Time, Input, KeyCode,
-// Random, Application, Debug, HideInInspector, AsyncOperation and SceneManager.LoadSceneAsync.
+// Random, Application, Debug, AsyncOperation and SceneManager.LoadSceneAsync.
 using System;
 using System.IO;
 
@@ -147,10 +147,6 @@ namespace UnityEngine
         {
             Console.Error.WriteLine(exception);
         }
-    }
-
-    public class HideInInspector : Attribute
-    {
     }
 
     public class AsyncOperation
