@@ -13,7 +13,7 @@ public class FruitGroup : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        GameObject view = (GameObject)Instantiate(ResourcesLoad.Load<GameObject>("Prefab/FruitData/f" + m_fruitInd));
+        GameObject view = Instantiate(ResourcesLoad.Load<GameObject>("Prefab/FruitData/f" + m_fruitInd));
         view.transform.SetParent(transform);
         view.transform.localPosition = new Vector3(0, 0, 0);
         view.transform.localScale = new Vector3(FruitScale[m_fruitInd - 1], FruitScale[m_fruitInd - 1], 1);

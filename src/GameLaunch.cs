@@ -12,7 +12,7 @@ public class GameLaunch : MonoBehaviour
         Singleton<LoadResManager>.Instance.LoadRes();
         Singleton<ConfigDataManager>.Instance.Init();
         // The app side answers through the object named AndroidHelper.
-        AndroidHelper helper = AndroidHelper.Instance;
+        _ = AndroidHelper.Instance;
         GameObject net = new GameObject("NetworkMsgManager");
         net.AddComponent<NetworkMsgManager>();
         DontDestroyOnLoad(net);

@@ -99,7 +99,7 @@ public class NetworkMsgManager : MonoBehaviour
                 }
                 
             }
-            catch (Exception e)
+            catch (Exception)
             {
 
 				Debug.LogError("DistributedResponse error" + m_listRecMsg[0].getActionId());
@@ -132,7 +132,7 @@ public class NetworkMsgManager : MonoBehaviour
                     }
 
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
 
 						Debug.LogError("ParseRequest error" + m_listSedMsg[0].getActionId());
@@ -162,7 +162,7 @@ public class NetworkMsgManager : MonoBehaviour
                         Debug.LogError("ParseRequest null");
                     }
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
 
 					Debug.LogError("ParseRequest error" + m_listHttpSedMsg[0].getActionId());
@@ -261,12 +261,9 @@ public class NetworkMsgManager : MonoBehaviour
 
 	bool canReconnect()
 	{
-		bool ret = false;
 		// Reconnecting is allowed only outside scene index 0 and when the player has not logged
 		// out.
-		if (m_sceneInd != 0 && !m_isLogout)
-			ret = true;
-		return ret;
+		return m_sceneInd != 0 && !m_isLogout;
 	}
 
 	public void ReConnect()
@@ -302,7 +299,7 @@ public class NetworkMsgManager : MonoBehaviour
 				NetManager.Instance.OnDisConnect();
 			}
 		}
-		catch(Exception exp)
+		catch(Exception)
 		{
 			NetManager.Instance.OnDisConnect();
 		}
