@@ -49,10 +49,10 @@ public static class Scenes
         view.m_WeasponBg = Make("WeasponBg", root.transform).transform;
         GameObject groupMain = Make("FruitGroupMain", root.transform);
         FruitGroupMain main = groupMain.AddComponent<FruitGroupMain>();
-        for (int i = 1; i <= 7; i++)
+        for (int i = 1; i <= main.m_fruitMax; i++)
         {
             GameObject obj = Make("FruitGroup" + i, groupMain.transform);
-            double angle = i * 2 * Math.PI / 7;
+            double angle = i * 2 * Math.PI / main.m_fruitMax;
             obj.transform.localPosition = new Vector3((float)(200 * Math.Cos(angle)), (float)(200 * Math.Sin(angle)), 0);
             FruitGroup group = obj.AddComponent<FruitGroup>();
             group.m_FruitGroupMain = main;
@@ -84,8 +84,8 @@ public static class Scenes
         view.m_FaileView.m_saveEf = Make("SaveEf", view.m_FaileView.transform).AddComponent<Image>();
 
         view.m_GuidView = Make("GuidView", root.transform, false).AddComponent<GuidView>();
-        view.m_GuidView.m_guidBg = new Transform[3];
-        for (int i = 0; i < 3; i++)
+        view.m_GuidView.m_guidBg = new Transform[view.m_GuidView.m_guidMax];
+        for (int i = 0; i < view.m_GuidView.m_guidMax; i++)
         {
             view.m_GuidView.m_guidBg[i] = Make("GuidStep" + (i + 1), view.m_GuidView.transform, false).transform;
         }

@@ -15,7 +15,7 @@ public class FruitGroup : MonoBehaviour
     {
         GameObject view = Instantiate(ResourcesLoad.Load<GameObject>("Prefab/FruitData/f" + m_fruitInd));
         view.transform.SetParent(transform);
-        view.transform.localPosition = new Vector3(0, 0, 0);
+        view.transform.localPosition = Vector3.zero;
         view.transform.localScale = new Vector3(FruitScale[m_fruitInd - 1], FruitScale[m_fruitInd - 1], 1);
         // The spawned fruit reports cuts back to this group, which forwards them to
         // FruitGroupMain.

@@ -63,7 +63,7 @@ public class MainMenuView : MonoBehaviour, IPointerDownHandler
         int ind = Util.Singleton<GameManager>.Instance.m_UserInfo.WeapsonInd;
         GameObject obj = GameObject.Instantiate(ResourcesLoad.Load<GameObject>("Prefab/Weapons/"+ AppConst.WeaponPath[ind]));
         obj.transform.SetParent(m_WeasponBg);
-        obj.transform.localPosition = new Vector3(0,0,0);
+        obj.transform.localPosition = Vector3.zero;
         obj.transform.localScale = Vector3.one;
         m_WeasponObj = obj;
     }

@@ -282,8 +282,7 @@ public class NetworkMsgManager : MonoBehaviour
 	public void Reset()
 	{
 		NetManager.Instance.m_isBackLogin = false;
-		// This resets to 5 directly, not to m_LiftNumMax.
-		m_LiftNum = 5;
+		m_LiftNum = m_LiftNumMax;
 		m_HeartCount = 0;
 		m_HeartSendIndex = 0;
 		m_IsReconnect = false;

@@ -136,22 +136,22 @@ public class WinView : MonoBehaviour {
     {
         Sequence s = DOTween.Sequence();
         s.Append(m_giftBg1.transform.DOScale(new Vector3(1.05f,1.05f,1f), 0.2f));
-        s.Append(m_giftBg1.transform.DOScale(new Vector3(1f,1f,1f), 0.2f));
+        s.Append(m_giftBg1.transform.DOScale(Vector3.one, 0.2f));
         s.SetLoops(-1);
 
         Sequence s2 = DOTween.Sequence();
         s2.Append(m_giftBg2.transform.DOScale(new Vector3(1.05f, 1.05f, 1f), 0.2f));
-        s2.Append(m_giftBg2.transform.DOScale(new Vector3(1f, 1f, 1f), 0.2f));
+        s2.Append(m_giftBg2.transform.DOScale(Vector3.one, 0.2f));
         s2.SetLoops(-1);
 
         Sequence s3 = DOTween.Sequence();
         s3.Append(m_giftBg3.transform.DOScale(new Vector3(1.05f, 1.05f, 1f), 0.2f));
-        s3.Append(m_giftBg3.transform.DOScale(new Vector3(1f, 1f, 1f), 0.2f));
+        s3.Append(m_giftBg3.transform.DOScale(Vector3.one, 0.2f));
         s3.SetLoops(-1);
 
         Sequence s4 = DOTween.Sequence();
         s4.Append(m_giftBg4.transform.DOScale(new Vector3(1.05f, 1.05f, 1f), 0.2f));
-        s4.Append(m_giftBg4.transform.DOScale(new Vector3(1f, 1f, 1f), 0.2f));
+        s4.Append(m_giftBg4.transform.DOScale(Vector3.one, 0.2f));
         s4.SetLoops(-1);
 
     }

@@ -21,6 +21,6 @@ public class ZhizhenView : MonoBehaviour {
     {
         Sequence s2 = DOTween.Sequence();
         s2.Append(transform.DORotate(new Vector3(0f, 0f, -10f), 0.1f));
-        s2.Append(transform.DORotate(new Vector3(0f, 0f, 0f), 0.1f));
+        s2.Append(transform.DORotate(Vector3.zero, 0.1f));
     }
 }
