@@ -195,15 +195,15 @@ public class NetworkMsgManager : MonoBehaviour
 
     public void DistributedResponse(ResponseMsgBase msgBase)
     {
-        int tmpid = msgBase.getActionId();
+        int actionId = msgBase.getActionId();
         // Action id 110 never reaches a registered parser.
-        if (tmpid == 110)
+        if (actionId == 110)
         {
             return;
         }
-        if (m_parser.ContainsKey(tmpid))
+        if (m_parser.ContainsKey(actionId))
         {
-            ParseCommand parse_fun = m_parser[tmpid];
+            ParseCommand parse_fun = m_parser[actionId];
             if (parse_fun != null)
                 parse_fun(msgBase);
         }
@@ -216,10 +216,10 @@ public class NetworkMsgManager : MonoBehaviour
             NetManager.Instance.SendMessage(msgBase);
         }
     }
-    public void recMsg(int tmpId, System.Object proto)
+    public void recMsg(int actionId, System.Object proto)
     {
-        Debug.LogError("recMsg:" + tmpId);
-        m_listRecMsg.Add(new ResponseMsgBase(tmpId, proto as string));
+        Debug.LogError("recMsg:" + actionId);
+        m_listRecMsg.Add(new ResponseMsgBase(actionId, proto as string));
     }
 
     public void sendMsg(RequestMsgBase requestBase)

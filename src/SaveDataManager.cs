@@ -36,7 +36,7 @@ public class SaveDataManager : Util.Singleton<SaveDataManager>
             return false;
         }
     }
-    public void SaveDate()
+    public void SaveData()
     {
         LocalDataManager.Instance.setStringValue(LocalDataDefine.LOCAL_KEY_USER_SAVEDATA, JsonUtility.ToJson(m_Data));
     }

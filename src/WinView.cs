@@ -75,7 +75,7 @@ public class WinView : MonoBehaviour {
         Invoke("showCupEffect",0.5f);
         // Shows Lv minus one as the finished level, so Lv 5 displays level 4.
         m_LvTxt.text = "第"+(Util.Singleton<GameManager>.Instance.m_UserInfo.Lv-1)+"关完成！";
-        Util.Singleton<SaveDataManager>.Instance.SaveDate();
+        Util.Singleton<SaveDataManager>.Instance.SaveData();
     }
 
     /// <summary>

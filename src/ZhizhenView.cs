@@ -19,8 +19,8 @@ public class ZhizhenView : MonoBehaviour {
     /// </summary>
     void OnTriggerEnter(Collider other)
     {
-        Sequence s2 = DOTween.Sequence();
-        s2.Append(transform.DORotate(new Vector3(0f, 0f, -10f), 0.1f));
-        s2.Append(transform.DORotate(Vector3.zero, 0.1f));
+        Sequence s = DOTween.Sequence();
+        s.Append(transform.DORotate(new Vector3(0f, 0f, -10f), 0.1f));
+        s.Append(transform.DORotate(Vector3.zero, 0.1f));
     }
 }

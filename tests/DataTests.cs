@@ -19,7 +19,7 @@ public class DataTests : GameTest
         info.Gold = 12;
         info.GiftInd.Add(3);
         info.SoundState = false;
-        Singleton<SaveDataManager>.Instance.SaveDate();
+        Singleton<SaveDataManager>.Instance.SaveData();
 
         NewRun();
         Assert.True(Singleton<SaveDataManager>.Instance.ReadData());

@@ -59,7 +59,7 @@ public abstract class GameTest : IDisposable
         NewRun();
         Game.m_UserInfo.GuidStap = 1;
         change(Game.m_UserInfo);
-        Util.Singleton<SaveDataManager>.Instance.SaveDate();
+        Util.Singleton<SaveDataManager>.Instance.SaveData();
         NewRun();
     }
 
